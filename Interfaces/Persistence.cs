@@ -13,6 +13,10 @@ public interface IRepository<TEntity> where TEntity : class
 {
     void Add(TEntity entity);
 
+    void Attach(TEntity entity);
+
+    void Remove(TEntity entity);
+
     IEnumerable<TEntity> GetAll(
         Expression<Func<TEntity, bool>> filter = null,
         Func<IQueryable<TEntity>, IOrderedQueryable<TEntity>> orderBy = null,

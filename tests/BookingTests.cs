@@ -99,4 +99,42 @@ public sealed class BookingTests : IDisposable
         Assert.Equal([DateTime.Today.AddDays(1), DateTime.Today.AddDays(2)], bookings.Select(b => b.Start));
         Assert.All(bookings, b => Assert.NotNull(b.Customer));
     }
+
+    [Fact]
+    public void ExistingCustomerIsOnlyAttached()
+    {
+        var customer = Book(DateTime.Today).Customer;
+        int id = Book(DateTime.Today, new Customer { CustomerId = customer.CustomerId }).BookingId;
+
+        using var context = Context();
+        Assert.Single(context.Customers);
+        Assert.Equal(customer.CustomerId, context.Bookings.Include(b => b.Customer).Single(b => b.BookingId == id).Customer.CustomerId);
+    }
+
+    [Fact]
+    public void BookingWithoutCustomerIsSaved()
+    {
+        var booking = new Booking { Start = DateTime.Today };
+        UseCase().AddBooking(booking);
+
+        Assert.Null(Context().Bookings.Include(b => b.Customer).Single(b => b.BookingId == booking.BookingId).Customer);
+    }
+
+    [Fact]
+    public void UpdateStoresNewStart()
+    {
+        int id = Book(DateTime.Today).BookingId;
+        UseCase().UpdateBooking(id, new Booking { Start = DateTime.Today.AddDays(5) });
+
+        Assert.Equal(DateTime.Today.AddDays(5), UseCase().GetBooking(id).Start);
+    }
+
+    [Fact]
+    public void DeleteRemovesBooking()
+    {
+        int id = Book(DateTime.Today).BookingId;
+        UseCase().DeleteBooking(id);
+
+        Assert.Null(UseCase().GetBooking(id));
+    }
 }

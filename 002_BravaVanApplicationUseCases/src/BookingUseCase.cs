@@ -29,6 +29,10 @@ namespace BravaVan.Application.UseCases
             {
                 _context.CustomerRepository.Add(customer);
             }
+            else
+            {
+                _context.CustomerRepository.Attach(customer);
+            }
             // Nothing is written until Commit, so customer and booking are saved together or not
             // at all.
             _context.BookingRepository.Add(booking);
@@ -51,17 +55,20 @@ namespace BravaVan.Application.UseCases
         }
         public void AddBooking(Booking booking)
         {
-            throw new NotImplementedException();
+            _context.BookingRepository.Add(booking);
+            _context.Commit();
         }
 
         public void UpdateBooking(int bookingId, Booking booking)
         {
-            throw new NotImplementedException();
+            _context.BookingRepository.GetById(bookingId).Start = booking.Start;
+            _context.Commit();
         }
 
         public void DeleteBooking(int bookingId)
         {
-            throw new NotImplementedException();
+            _context.BookingRepository.Remove(_context.BookingRepository.GetById(bookingId));
+            _context.Commit();
         }
     }
 }

@@ -15,6 +15,18 @@ public abstract class RepositoryBase<TEntity>(DbContext _dbContext) : IRepositor
     public void Add(TEntity entity)
         => _set.Add(entity);
 
+    /// <summary>
+    /// Tracks a stored entity as unchanged, so it is neither inserted nor updated on save.
+    /// </summary>
+    public void Attach(TEntity entity)
+        => _set.Attach(entity);
+
+    /// <summary>
+    /// Only marks the entity for deletion; the row goes when the context saves changes.
+    /// </summary>
+    public void Remove(TEntity entity)
+        => _set.Remove(entity);
+
     public IEnumerable<TEntity> GetAll(
         Expression<Func<TEntity, bool>> filter = null,
         Func<IQueryable<TEntity>, IOrderedQueryable<TEntity>> orderBy = null,
