@@ -13,10 +13,10 @@ namespace BravaVan.Application.UseCases
     /// </summary>
     public class BookingUseCase: IBookingUseCase
     {
-        private readonly IBravaVanUnitOfWork _context;
-        public BookingUseCase(IBravaVanUnitOfWork _unitOfWork)
+        private readonly IBravaVanUnitOfWork _unitOfWork;
+        public BookingUseCase(IBravaVanUnitOfWork unitOfWork)
         {
-            _context = _unitOfWork;
+            _unitOfWork = unitOfWork;
         }
 
 
@@ -27,48 +27,48 @@ namespace BravaVan.Application.UseCases
             // existing customer is only attached.
             if (customer.CustomerId == 0)
             {
-                _context.CustomerRepository.Add(customer);
+                _unitOfWork.CustomerRepository.Add(customer);
             }
             else
             {
-                _context.CustomerRepository.Attach(customer);
+                _unitOfWork.CustomerRepository.Attach(customer);
             }
             // Nothing is written until Commit, so customer and booking are saved together or not
             // at all.
-            _context.BookingRepository.Add(booking);
-            _context.Commit();
+            _unitOfWork.BookingRepository.Add(booking);
+            _unitOfWork.Commit();
         }
         public Booking GetBooking(int bookingId)
         {
-            return _context.BookingRepository.GetById(bookingId);
+            return _unitOfWork.BookingRepository.GetById(bookingId);
         }
         public IEnumerable<Booking> GetAllBookings()
         {
-            return _context.BookingRepository.GetAll();
+            return _unitOfWork.BookingRepository.GetAll();
         }
         /// <summary>
         /// Which day counts as today is decided by the repository, not here.
         /// </summary>
         public IEnumerable<Booking> GetTodaysBookings()
         {
-            return _context.BookingRepository.GetTodaysBookings();
+            return _unitOfWork.BookingRepository.GetTodaysBookings();
         }
         public void AddBooking(Booking booking)
         {
-            _context.BookingRepository.Add(booking);
-            _context.Commit();
+            _unitOfWork.BookingRepository.Add(booking);
+            _unitOfWork.Commit();
         }
 
         public void UpdateBooking(int bookingId, Booking booking)
         {
-            _context.BookingRepository.GetById(bookingId).Start = booking.Start;
-            _context.Commit();
+            _unitOfWork.BookingRepository.GetById(bookingId).Start = booking.Start;
+            _unitOfWork.Commit();
         }
 
         public void DeleteBooking(int bookingId)
         {
-            _context.BookingRepository.Remove(_context.BookingRepository.GetById(bookingId));
-            _context.Commit();
+            _unitOfWork.BookingRepository.Remove(_unitOfWork.BookingRepository.GetById(bookingId));
+            _unitOfWork.Commit();
         }
     }
 }
